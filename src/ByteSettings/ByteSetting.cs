@@ -1,0 +1,55 @@
+using System.Runtime.CompilerServices;
+using BoolSettings;
+using StringSettings;
+using UShortSettings;
+using ShortSettings;
+using SettingsModel;
+using SettingsBase;
+using DeviceConfiguration;
+
+namespace ByteSettings
+{
+	/// <summary>
+	/// Byte-valued setting, limited by type to 0..255. It keeps two byte fields.
+	/// </summary>
+	internal class ByteSetting : SettingItem
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override bool Validate(string sData)
+		{
+			return true;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override string ToDisplayString()
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override bool SetFromText(string sMessage)
+		{
+			return true;
+		}
+
+		/// <summary>
+		/// Accessor pair for the byte, marked SpecialName like property accessors.
+		/// </summary>
+		[SpecialName]
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public byte GetByte()
+		{
+			return 0;
+		}
+
+		[SpecialName]
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void SetByte(byte value)
+		{
+		}
+
+		private byte value;
+
+		private byte newValue;
+	}
+}

@@ -1,0 +1,68 @@
+using System.Runtime.CompilerServices;
+using BoolSettings;
+using ByteSettings;
+using StringSettings;
+using UShortSettings;
+using ShortSettings;
+using SettingsModel;
+using DeviceConfiguration;
+
+namespace SettingsBase
+{
+	/// <summary>
+	/// Base for one typed setting built from a command string. Subclasses supply type-specific
+	/// validation, display text and parsing.
+	/// </summary>
+	internal class SettingItem
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public SettingItem(string sCommand)
+		{
+		}
+
+		/// <summary>
+		/// Try-pattern: the bool result tells whether sValue is meaningful.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected bool TryGetValue(string sFilter, out string sValue)
+		{
+			sValue = null;
+			return true;
+		}
+
+		/// <summary>
+		/// SpecialName marks the method the way the compiler marks property accessors.
+		/// </summary>
+		[SpecialName]
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public string GetKey()
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public virtual bool Validate(string sData)
+		{
+			return true;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public virtual string ToDisplayString()
+		{
+			return null;
+		}
+
+		/// <summary>
+		/// Returns whether sMessage was accepted as this setting's value.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public virtual bool SetFromText(string sMessage)
+		{
+			return true;
+		}
+
+		protected string command;
+
+		protected bool isEnabled;
+	}
+}

@@ -1,0 +1,56 @@
+using System.Runtime.CompilerServices;
+using BoolSettings;
+using ByteSettings;
+using StringSettings;
+using UShortSettings;
+using SettingsModel;
+using SettingsBase;
+using DeviceConfiguration;
+
+namespace ShortSettings
+{
+	/// <summary>
+	/// Signed 16-bit setting, -32768..32767, used where negative values such as calibration offsets
+	/// occur.
+	/// </summary>
+	internal class ShortSetting : SettingItem
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override bool Validate(string sData)
+		{
+			return true;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override string ToDisplayString()
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override bool SetFromText(string sMessage)
+		{
+			return true;
+		}
+
+		/// <summary>
+		/// Accessor pair for the value, marked SpecialName like property accessors.
+		/// </summary>
+		[SpecialName]
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public short GetShort()
+		{
+			return 0;
+		}
+
+		[SpecialName]
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void SetShort(short value)
+		{
+		}
+
+		private short value;
+
+		private short newValue;
+	}
+}

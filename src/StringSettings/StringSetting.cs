@@ -1,0 +1,57 @@
+using System.Runtime.CompilerServices;
+using BoolSettings;
+using ByteSettings;
+using UShortSettings;
+using ShortSettings;
+using SettingsModel;
+using SettingsBase;
+using DeviceConfiguration;
+
+namespace StringSettings
+{
+	/// <summary>
+	/// Text-valued setting. It keeps two string fields plus a maximum length used to bound input.
+	/// </summary>
+	internal class StringSetting : SettingItem
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override bool Validate(string sData)
+		{
+			return true;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override string ToDisplayString()
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override bool SetFromText(string sMessage)
+		{
+			return true;
+		}
+
+		/// <summary>
+		/// Accessor pair for the text, marked SpecialName like property accessors.
+		/// </summary>
+		[SpecialName]
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public string GetText()
+		{
+			return null;
+		}
+
+		[SpecialName]
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void SetText(string text)
+		{
+		}
+
+		private string value;
+
+		private string newValue;
+
+		private int maxLength;
+	}
+}

@@ -1,0 +1,55 @@
+using System.Runtime.CompilerServices;
+using BoolSettings;
+using ByteSettings;
+using StringSettings;
+using ShortSettings;
+using SettingsModel;
+using SettingsBase;
+using DeviceConfiguration;
+
+namespace UShortSettings
+{
+	/// <summary>
+	/// Unsigned 16-bit setting, 0..65535. It keeps two ushort fields.
+	/// </summary>
+	internal class UShortSetting : SettingItem
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override bool Validate(string sData)
+		{
+			return true;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override string ToDisplayString()
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override bool SetFromText(string sMessage)
+		{
+			return true;
+		}
+
+		/// <summary>
+		/// Accessor pair for the value, marked SpecialName like property accessors.
+		/// </summary>
+		[SpecialName]
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public ushort GetUShort()
+		{
+			return 0;
+		}
+
+		[SpecialName]
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void SetUShort(ushort value)
+		{
+		}
+
+		private ushort value;
+
+		private ushort newValue;
+	}
+}
