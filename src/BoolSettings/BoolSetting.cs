@@ -15,6 +15,11 @@ namespace BoolSettings
 	internal class BoolSetting : SettingItem
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
+		public BoolSetting(string sCommand) : base(sCommand)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool Validate(string sData)
 		{
 			return true;

@@ -15,6 +15,11 @@ namespace ByteSettings
 	internal class ByteSetting : SettingItem
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
+		public ByteSetting(string sCommand) : base(sCommand)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool Validate(string sData)
 		{
 			return true;

@@ -18,6 +18,7 @@ namespace SettingsBase
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public SettingItem(string sCommand)
 		{
+			command = sCommand;
 		}
 
 		/// <summary>

@@ -16,6 +16,11 @@ namespace ShortSettings
 	internal class ShortSetting : SettingItem
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
+		public ShortSetting(string sCommand) : base(sCommand)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool Validate(string sData)
 		{
 			return true;

@@ -15,6 +15,12 @@ namespace StringSettings
 	internal class StringSetting : SettingItem
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
+		public StringSetting(string sCommand, int iMaxLength) : base(sCommand)
+		{
+			maxLength = iMaxLength;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool Validate(string sData)
 		{
 			return true;

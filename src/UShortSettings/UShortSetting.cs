@@ -15,6 +15,11 @@ namespace UShortSettings
 	internal class UShortSetting : SettingItem
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
+		public UShortSetting(string sCommand) : base(sCommand)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool Validate(string sData)
 		{
 			return true;
