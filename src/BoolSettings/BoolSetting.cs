@@ -22,18 +22,26 @@ namespace BoolSettings
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool Validate(string sData)
 		{
-			return true;
+			return sData == "1" || sData == "0";
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string ToDisplayString()
 		{
-			return null;
+			return isEnabled ? command + "=" + (newValue ? "1" : "0") : "";
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool SetFromText(string sMessage)
 		{
+			string sValue;
+			if (!TryGetValue(sMessage, out sValue) || !Validate(sValue))
+			{
+				return false;
+			}
+			value = sValue == "1";
+			newValue = value;
+			isEnabled = true;
 			return true;
 		}
 
@@ -44,13 +52,14 @@ namespace BoolSettings
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool GetFlag()
 		{
-			return true;
+			return newValue;
 		}
 
 		[SpecialName]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void SetFlag(bool _Value)
 		{
+			newValue = _Value;
 		}
 
 		private bool value;

@@ -22,18 +22,27 @@ namespace ByteSettings
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool Validate(string sData)
 		{
-			return true;
+			byte nValue;
+			return byte.TryParse(sData, out nValue);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string ToDisplayString()
 		{
-			return null;
+			return isEnabled ? command + "=" + newValue : "";
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool SetFromText(string sMessage)
 		{
+			string sValue;
+			if (!TryGetValue(sMessage, out sValue) || !Validate(sValue))
+			{
+				return false;
+			}
+			value = byte.Parse(sValue);
+			newValue = value;
+			isEnabled = true;
 			return true;
 		}
 
@@ -44,13 +53,14 @@ namespace ByteSettings
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public byte GetByte()
 		{
-			return 0;
+			return newValue;
 		}
 
 		[SpecialName]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void SetByte(byte value)
 		{
+			newValue = value;
 		}
 
 		private byte value;

@@ -25,6 +25,7 @@ namespace DeviceConfiguration
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DeviceSettings(string sNum)
         {
+            settings = new SettingCollection();
         }
 
         /// <summary>
@@ -34,12 +35,25 @@ namespace DeviceConfiguration
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Parse(string s)
         {
+            foreach (string sLine in s.Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                int nIndex = sLine.IndexOf('=');
+                if (nIndex < 0)
+                {
+                    continue;
+                }
+                SettingItem setting = settings.FindSetting(sLine.Substring(0, nIndex));
+                if (setting != null)
+                {
+                    setting.SetFromText(sLine);
+                }
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetPinCode()
         {
-            return null;
+            return PinCode;
         }
 
         /// <summary>
@@ -60,11 +74,12 @@ namespace DeviceConfiguration
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return ((StringSetting)settings.FindSetting("PinCode")).GetText();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                ((StringSetting)settings.FindSetting("PinCode")).SetText(value);
             }
         }
 
@@ -81,11 +96,12 @@ namespace DeviceConfiguration
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return true;
+                return ((BoolSetting)settings.FindSetting("UsePINInMenu")).GetFlag();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                ((BoolSetting)settings.FindSetting("UsePINInMenu")).SetFlag(value);
             }
         }
 
@@ -101,11 +117,12 @@ namespace DeviceConfiguration
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return ((StringSetting)settings.FindSetting("UserNumber1")).GetText();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                ((StringSetting)settings.FindSetting("UserNumber1")).SetText(value);
             }
         }
 
@@ -117,11 +134,12 @@ namespace DeviceConfiguration
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return ((StringSetting)settings.FindSetting("UserNumber2")).GetText();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                ((StringSetting)settings.FindSetting("UserNumber2")).SetText(value);
             }
         }
 
@@ -133,11 +151,12 @@ namespace DeviceConfiguration
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return ((StringSetting)settings.FindSetting("UserNumber3")).GetText();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                ((StringSetting)settings.FindSetting("UserNumber3")).SetText(value);
             }
         }
 
@@ -149,11 +168,12 @@ namespace DeviceConfiguration
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return ((StringSetting)settings.FindSetting("UserNumber4")).GetText();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                ((StringSetting)settings.FindSetting("UserNumber4")).SetText(value);
             }
         }
 
@@ -170,11 +190,12 @@ namespace DeviceConfiguration
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return true;
+                return ((BoolSetting)settings.FindSetting("UseSMS")).GetFlag();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                ((BoolSetting)settings.FindSetting("UseSMS")).SetFlag(value);
             }
         }
 
@@ -187,11 +208,12 @@ namespace DeviceConfiguration
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return true;
+                return ((BoolSetting)settings.FindSetting("SMSRedirection")).GetFlag();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                ((BoolSetting)settings.FindSetting("SMSRedirection")).SetFlag(value);
             }
         }
 
@@ -208,11 +230,12 @@ namespace DeviceConfiguration
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return ((UShortSetting)settings.FindSetting("CanSpeed")).GetUShort();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                ((UShortSetting)settings.FindSetting("CanSpeed")).SetUShort(value);
             }
         }
 
@@ -229,11 +252,12 @@ namespace DeviceConfiguration
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return ((UShortSetting)settings.FindSetting("CanModuleId")).GetUShort();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                ((UShortSetting)settings.FindSetting("CanModuleId")).SetUShort(value);
             }
         }
 
@@ -249,11 +273,12 @@ namespace DeviceConfiguration
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return ((ByteSetting)settings.FindSetting("KickSens")).GetByte();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                ((ByteSetting)settings.FindSetting("KickSens")).SetByte(value);
             }
         }
 
@@ -268,11 +293,12 @@ namespace DeviceConfiguration
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return ((ByteSetting)settings.FindSetting("MoveSens")).GetByte();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                ((ByteSetting)settings.FindSetting("MoveSens")).SetByte(value);
             }
         }
 
@@ -287,11 +313,12 @@ namespace DeviceConfiguration
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return ((ByteSetting)settings.FindSetting("SlopeSens")).GetByte();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                ((ByteSetting)settings.FindSetting("SlopeSens")).SetByte(value);
             }
         }
 
@@ -304,11 +331,12 @@ namespace DeviceConfiguration
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return true;
+                return ((BoolSetting)settings.FindSetting("ImmoStatus")).GetFlag();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                ((BoolSetting)settings.FindSetting("ImmoStatus")).SetFlag(value);
             }
         }
 
@@ -324,11 +352,12 @@ namespace DeviceConfiguration
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return ((UShortSetting)settings.FindSetting("BatteryLowVoltage")).GetUShort();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                ((UShortSetting)settings.FindSetting("BatteryLowVoltage")).SetUShort(value);
             }
         }
 
@@ -344,11 +373,12 @@ namespace DeviceConfiguration
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return ((ShortSetting)settings.FindSetting("BatteryVoltageCalibration")).GetShort();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                ((ShortSetting)settings.FindSetting("BatteryVoltageCalibration")).SetShort(value);
             }
         }
 
@@ -364,11 +394,12 @@ namespace DeviceConfiguration
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return ((StringSetting)settings.FindSetting("Balans")).GetText();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                ((StringSetting)settings.FindSetting("Balans")).SetText(value);
             }
         }
 
@@ -383,11 +414,12 @@ namespace DeviceConfiguration
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return ((StringSetting)settings.FindSetting("Apn")).GetText();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                ((StringSetting)settings.FindSetting("Apn")).SetText(value);
             }
         }
 
@@ -399,11 +431,12 @@ namespace DeviceConfiguration
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return ((StringSetting)settings.FindSetting("APNUser")).GetText();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                ((StringSetting)settings.FindSetting("APNUser")).SetText(value);
             }
         }
 
@@ -415,11 +448,12 @@ namespace DeviceConfiguration
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return ((StringSetting)settings.FindSetting("APNPassword")).GetText();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                ((StringSetting)settings.FindSetting("APNPassword")).SetText(value);
             }
         }
 
@@ -434,11 +468,12 @@ namespace DeviceConfiguration
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return ((StringSetting)settings.FindSetting("PrimaryDNS")).GetText();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                ((StringSetting)settings.FindSetting("PrimaryDNS")).SetText(value);
             }
         }
 
@@ -450,11 +485,12 @@ namespace DeviceConfiguration
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return ((StringSetting)settings.FindSetting("SecondaryDNS")).GetText();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                ((StringSetting)settings.FindSetting("SecondaryDNS")).SetText(value);
             }
         }
 
@@ -467,11 +503,12 @@ namespace DeviceConfiguration
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return true;
+                return ((BoolSetting)settings.FindSetting("IPUseSSL")).GetFlag();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                ((BoolSetting)settings.FindSetting("IPUseSSL")).SetFlag(value);
             }
         }
 
@@ -483,11 +520,12 @@ namespace DeviceConfiguration
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return ((StringSetting)settings.FindSetting("IPServerAddress")).GetText();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                ((StringSetting)settings.FindSetting("IPServerAddress")).SetText(value);
             }
         }
 
@@ -504,11 +542,12 @@ namespace DeviceConfiguration
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return ((UShortSetting)settings.FindSetting("IPServerPort")).GetUShort();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                ((UShortSetting)settings.FindSetting("IPServerPort")).SetUShort(value);
             }
         }
 
@@ -520,11 +559,12 @@ namespace DeviceConfiguration
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return ((StringSetting)settings.FindSetting("IPServerUser")).GetText();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                ((StringSetting)settings.FindSetting("IPServerUser")).SetText(value);
             }
         }
 
@@ -539,11 +579,12 @@ namespace DeviceConfiguration
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return ((StringSetting)settings.FindSetting("IPServerPassword")).GetText();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                ((StringSetting)settings.FindSetting("IPServerPassword")).SetText(value);
             }
         }
 

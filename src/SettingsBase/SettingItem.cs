@@ -27,8 +27,13 @@ namespace SettingsBase
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected bool TryGetValue(string sFilter, out string sValue)
 		{
+			if (sFilter != null && sFilter.StartsWith(command + "="))
+			{
+				sValue = sFilter.Substring(command.Length + 1);
+				return true;
+			}
 			sValue = null;
-			return true;
+			return false;
 		}
 
 		/// <summary>
@@ -38,7 +43,7 @@ namespace SettingsBase
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public string GetKey()
 		{
-			return null;
+			return command;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

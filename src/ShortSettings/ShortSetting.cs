@@ -23,18 +23,27 @@ namespace ShortSettings
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool Validate(string sData)
 		{
-			return true;
+			short nValue;
+			return short.TryParse(sData, out nValue);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string ToDisplayString()
 		{
-			return null;
+			return isEnabled ? command + "=" + newValue : "";
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool SetFromText(string sMessage)
 		{
+			string sValue;
+			if (!TryGetValue(sMessage, out sValue) || !Validate(sValue))
+			{
+				return false;
+			}
+			value = short.Parse(sValue);
+			newValue = value;
+			isEnabled = true;
 			return true;
 		}
 
@@ -45,13 +54,14 @@ namespace ShortSettings
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public short GetShort()
 		{
-			return 0;
+			return newValue;
 		}
 
 		[SpecialName]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void SetShort(short value)
 		{
+			newValue = value;
 		}
 
 		private short value;

@@ -23,18 +23,26 @@ namespace StringSettings
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool Validate(string sData)
 		{
-			return true;
+			return sData != null && sData.Length <= maxLength;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string ToDisplayString()
 		{
-			return null;
+			return isEnabled ? command + "=" + newValue : "";
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool SetFromText(string sMessage)
 		{
+			string sValue;
+			if (!TryGetValue(sMessage, out sValue) || !Validate(sValue))
+			{
+				return false;
+			}
+			value = sValue;
+			newValue = value;
+			isEnabled = true;
 			return true;
 		}
 
@@ -45,13 +53,14 @@ namespace StringSettings
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public string GetText()
 		{
-			return null;
+			return newValue;
 		}
 
 		[SpecialName]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void SetText(string text)
 		{
+			newValue = text;
 		}
 
 		private string value;

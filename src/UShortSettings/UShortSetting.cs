@@ -22,18 +22,27 @@ namespace UShortSettings
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool Validate(string sData)
 		{
-			return true;
+			ushort nValue;
+			return ushort.TryParse(sData, out nValue);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string ToDisplayString()
 		{
-			return null;
+			return isEnabled ? command + "=" + newValue : "";
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool SetFromText(string sMessage)
 		{
+			string sValue;
+			if (!TryGetValue(sMessage, out sValue) || !Validate(sValue))
+			{
+				return false;
+			}
+			value = ushort.Parse(sValue);
+			newValue = value;
+			isEnabled = true;
 			return true;
 		}
 
@@ -44,13 +53,14 @@ namespace UShortSettings
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ushort GetUShort()
 		{
-			return 0;
+			return newValue;
 		}
 
 		[SpecialName]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void SetUShort(ushort value)
 		{
+			newValue = value;
 		}
 
 		private ushort value;
