@@ -597,13 +597,25 @@ namespace DeviceConfiguration
             [MethodImpl(MethodImplOptions.NoInlining)]
             public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
             {
-                return null;
+                if (destinationType == typeof(string) && value is bool)
+                {
+                    return (bool)value ? "Да" : "Нет";
+                }
+                return base.ConvertTo(context, culture, value, destinationType);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
             {
-                return null;
+                if ((value as string) == "Да")
+                {
+                    return true;
+                }
+                if ((value as string) == "Нет")
+                {
+                    return false;
+                }
+                return base.ConvertFrom(context, culture, value);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -620,7 +632,11 @@ namespace DeviceConfiguration
             [MethodImpl(MethodImplOptions.NoInlining)]
             public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
             {
-                return null;
+                if (value is string)
+                {
+                    return ushort.Parse((string)value);
+                }
+                return base.ConvertFrom(context, culture, value);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -654,19 +670,27 @@ namespace DeviceConfiguration
             [MethodImpl(MethodImplOptions.NoInlining)]
             public override TypeConverter.StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
             {
-                return null;
+                return new TypeConverter.StandardValuesCollection(new ushort[] { 0, 500, 100 });
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
             {
-                return null;
+                if (destinationType == typeof(string) && value is ushort && (ushort)value == 0)
+                {
+                    return "Авто";
+                }
+                return base.ConvertTo(context, culture, value, destinationType);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
             {
-                return null;
+                if ((value as string) == "Авто")
+                {
+                    return (ushort)0;
+                }
+                return base.ConvertFrom(context, culture, value);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
