@@ -57,9 +57,9 @@ namespace BoolSettings
 
 		[SpecialName]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void SetFlag(bool _Value)
+		public void SetFlag(bool bValue)
 		{
-			newValue = _Value;
+			newValue = bValue;
 		}
 
 		private bool value;

@@ -58,9 +58,9 @@ namespace ByteSettings
 
 		[SpecialName]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void SetByte(byte value)
+		public void SetByte(byte nValue)
 		{
-			newValue = value;
+			newValue = nValue;
 		}
 
 		private byte value;

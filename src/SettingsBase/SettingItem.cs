@@ -25,11 +25,11 @@ namespace SettingsBase
 		/// Try-pattern: the bool result tells whether sValue is meaningful.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected bool TryGetValue(string sFilter, out string sValue)
+		protected bool TryGetValue(string sLine, out string sValue)
 		{
-			if (sFilter != null && sFilter.StartsWith(command + "="))
+			if (sLine != null && sLine.StartsWith(command + "="))
 			{
-				sValue = sFilter.Substring(command.Length + 1);
+				sValue = sLine.Substring(command.Length + 1);
 				return true;
 			}
 			sValue = null;

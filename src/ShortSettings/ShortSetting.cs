@@ -59,9 +59,9 @@ namespace ShortSettings
 
 		[SpecialName]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void SetShort(short value)
+		public void SetShort(short nValue)
 		{
-			newValue = value;
+			newValue = nValue;
 		}
 
 		private short value;

@@ -58,9 +58,9 @@ namespace StringSettings
 
 		[SpecialName]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void SetText(string text)
+		public void SetText(string sText)
 		{
-			newValue = text;
+			newValue = sText;
 		}
 
 		private string value;

@@ -58,9 +58,9 @@ namespace UShortSettings
 
 		[SpecialName]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void SetUShort(ushort value)
+		public void SetUShort(ushort nValue)
 		{
-			newValue = value;
+			newValue = nValue;
 		}
 
 		private ushort value;
