@@ -33,9 +33,9 @@ namespace DeviceConfiguration
         /// signature.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void Parse(string s)
+        public void Parse(string sReply)
         {
-            foreach (string sLine in s.Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))
+            foreach (string sLine in sReply.Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 int nIndex = sLine.IndexOf('=');
                 if (nIndex < 0)

@@ -54,11 +54,11 @@ namespace SettingsModel
 		/// The key is matched against the items' own keys.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public SettingItem FindSetting(string s)
+		public SettingItem FindSetting(string sKey)
 		{
 			for (int i = 0; i < items.Length; i++)
 			{
-				if (items[i].GetKey() == s)
+				if (items[i].GetKey() == sKey)
 				{
 					return items[i];
 				}
@@ -67,9 +67,9 @@ namespace SettingsModel
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void RemoveSetting(string s)
+		public void RemoveSetting(string sKey)
 		{
-			int nIndex = System.Array.IndexOf(items, FindSetting(s));
+			int nIndex = System.Array.IndexOf(items, FindSetting(sKey));
 			if (nIndex < 0)
 			{
 				return;
